@@ -96,6 +96,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void Ad2Func()
     {
+        jo.Call(gameVideo2);
     }
 
 
@@ -104,6 +105,7 @@ public class AndroidTool : MonoBehaviour
     /// </summary>
     public void Ad4Func()
     {
+        jo.Call(gameVideo4);
     }
 
 

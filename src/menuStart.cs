@@ -44,6 +44,13 @@ public class menuStart : SingletonMono<menuStart>
             }
         });
         closeSettingPanel.onClick.AddListener(()=>{ hideSettingPanel(); });
+        // The start button brings the box of curLevel.
+        m_Start.onClick.AddListener(()=>{
+            SingletonMono<SoundManager>.Instance.playEffect("Button");
+            SingletonMono<GameManager>.Instance.showboxCamera();
+            SingletonMono<GameManager>.Instance.isGameOver = false;
+            SingletonMono<GameManager>.Instance.iscanInstantiate = true;
+        });
         AndroidTool.single.Ad4Func();
     }
     public void Update()
