@@ -8,18 +8,18 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-    static readonly string[] boxes = { "boxairPlane", "boxxiaolu", "boxcaomei", "boxPiano", "boxCastle", "boxChick",
+    public static readonly string[] boxes = { "boxairPlane", "boxxiaolu", "boxcaomei", "boxPiano", "boxCastle", "boxChick",
         "boxLove", "boxCow", "boxlu", "boxRabbit", "boxRedCow", "boxBlueCow", "boxWugui" };
 
     // Per level: the tag's stem and digits (as block builds them), the pieces, the figure, the board.
     static readonly string[] stems = { "feiji_", "xiaolu_", "caomei_", "gangqin_", "hongqi_", "xiaoji_", "Box", "niu_",
         "lu_", "rabbit_", "redCow_", "blueCow_", "wugui_" };
     static readonly string[] digits = { "00", "00", "00", "00", "00", "0", "000", "00", "00", "00", "00", "00", "00" };
-    static readonly int[] counts = { 9, 10, 9, 36, 26, 10, 13, 11, 13, 9, 16, 17, 7 };
-    static readonly string[] figures = { "planeFeiji", "xiaomaYuanxiaoma", "caomeiyuancaomei", "gangqingyuangangqing",
+    public static readonly int[] counts = { 9, 10, 9, 36, 26, 10, 13, 11, 13, 9, 16, 17, 7 };
+    public static readonly string[] figures = { "planeFeiji", "xiaomaYuanxiaoma", "caomeiyuancaomei", "gangqingyuangangqing",
         "chengbaoyuanchengbao", "xiaoji", "loveyuanLove", "cowyuancow", "luyuanlu", "rabbityuanrabbit",
         "redCowyuanredCow", "blueCowYuanBlueCow", "wuGuiYuanWugui" };
-    static readonly string[] boards = { "oneMap", "twoMap", "otherMap", "fourMap", "fiveMap", "sixMap", "otherMap",
+    public static readonly string[] boards = { "oneMap", "twoMap", "otherMap", "fourMap", "fiveMap", "sixMap", "otherMap",
         "otherMap", "otherMap", "otherMap", "otherMap", "otherMap", "otherMap" };
     static readonly string[] maps = { "oneMap", "twoMap", "threeMap", "fourMap", "fiveMap", "sixMap", "otherMap" };
     // setShow's finished figures and the spots they move to.

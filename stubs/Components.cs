@@ -59,7 +59,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public class Collider : Component
@@ -113,7 +112,6 @@ namespace UnityEngine
                 {
                     nearest = enter;
                     hitInfo.collider = box;
-                    hitInfo.distance = enter;
                 }
             }
             return hitInfo.collider != null;
@@ -132,7 +130,6 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        public float normalizedTime { get; internal set; }
     }
 
     /// <summary>
@@ -164,9 +161,7 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            AnimatorStateInfo info = new AnimatorStateInfo();
-            info.normalizedTime = normalizedTime;
-            return info;
+            return new AnimatorStateInfo();
         }
 
         internal void advance()
@@ -310,7 +305,7 @@ namespace UnityEngine
         {
         }
 
-        public void Call(string methodName, params object[] args)
+        public void Call(string methodName)
         {
             Console.WriteLine("android: " + methodName);
         }

@@ -48,7 +48,8 @@ namespace DG.Tweening
                     continue;
                 }
                 tween.elapsed += Time.deltaTime;
-                float t = tween.duration <= 0 ? 1 : Mathf.Clamp(tween.elapsed / tween.duration, 0, 1);
+                // Done once the duration has passed, give or take the float error of the frames.
+                float t = tween.elapsed >= tween.duration - 1e-4f ? 1 : tween.elapsed / tween.duration;
                 tween.target.localRotation = Quaternion.Slerp(tween.from, tween.to, t);
                 if (t >= 1 && tween.autoKill)
                 {

@@ -365,12 +365,7 @@ namespace UnityEngine
             get { return frameTime * timeScale; }
         }
 
-        public static float time
-        {
-            get { return (float)now; }
-        }
-
-        public static int frameCount { get; private set; }
+        internal static int frameCount;
 
         internal static void advance()
         {

@@ -205,11 +205,6 @@ namespace UnityEngine
             set { owner.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-        }
-
         public bool CompareTag(string tag)
         {
             return owner.tag == tag;
