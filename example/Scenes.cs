@@ -170,10 +170,11 @@ public static class Scenes
                 // Pieces in rows of ten in front of the camera; each target lies straight behind
                 // its piece and one lower, so no flight crosses another piece.
                 Vector3 slot = new Vector3(-5.4f + i % 10 * 1.2f, 2.4f - i / 10 * 1.2f, 5);
-                GameObject target = child(board, tag(level, i) + "Target");
+                string name = tag(level, i);
+                GameObject target = child(board, name + "Target");
                 target.transform.localPosition = slot + new Vector3(0, -1, 3);
-                GameObject piece = child(figure, tag(level, i));
-                piece.tag = tag(level, i);
+                GameObject piece = child(figure, name);
+                piece.tag = name;
                 piece.transform.localPosition = slot;
                 piece.AddComponent<BoxCollider>();
                 piece.AddComponent<MeshRenderer>().material = plain;

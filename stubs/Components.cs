@@ -83,7 +83,7 @@ namespace UnityEngine
             foreach (Component c in EngineHost.components)
             {
                 BoxCollider box = c as BoxCollider;
-                if (box == null || !box.enabled || box.destroyed || !box.gameObject.live || !box.gameObject.activeInHierarchy)
+                if (box == null || !box.enabled || box.destroyed || !box.gameObject.running)
                 {
                     continue;
                 }

@@ -59,7 +59,7 @@ namespace UnityEngine
             int slash = path.IndexOf('/');
             string first = slash < 0 ? path : path.Substring(0, slash);
             GameObject found = null;
-            foreach (GameObject go in objects.ToArray())
+            foreach (GameObject go in objects)
             {
                 if (go.name != first || !go.live)
                 {
@@ -135,7 +135,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToArray())
             {
                 MonoBehaviour owner = c.owner;
-                if (owner.destroyed || !owner.gameObject.live || !owner.gameObject.activeInHierarchy)
+                if (owner.destroyed || !owner.gameObject.running)
                 {
                     coroutines.Remove(c);
                 }
@@ -144,9 +144,11 @@ namespace UnityEngine
                     coroutines.Remove(c);
                 }
             }
-            foreach (Component c in components.ToArray())
+            // Objects made by an event are added at the end; none is removed before the frame's end.
+            count = components.Count;
+            for (int i = 0; i < count; i++)
             {
-                Animator animator = c as Animator;
+                Animator animator = components[i] as Animator;
                 if (animator != null && animator.live)
                 {
                     animator.advance();
@@ -244,7 +246,7 @@ namespace UnityEngine
             for (int i = 0; i < components.Count; i++)
             {
                 Behaviour b = components[i] as Behaviour;
-                if (b != null && !b.awoken && !b.destroyed && b.gameObject.live && b.gameObject.activeInHierarchy)
+                if (b != null && !b.awoken && !b.destroyed && b.gameObject.running)
                 {
                     b.awoken = true;
                     call(b, "Awake");

@@ -159,12 +159,20 @@ namespace UnityEngine
         {
             foreach (GameObject go in EngineHost.objects)
             {
-                if (go.name == name && go.live && go.activeInHierarchy)
+                if (go.name == name && go.running)
                 {
                     return go;
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Active in a scene, so its behaviours run.
+        /// </summary>
+        internal bool running
+        {
+            get { return live && activeInHierarchy; }
         }
 
         /// <summary>
@@ -225,7 +233,7 @@ namespace UnityEngine
 
         internal bool live
         {
-            get { return enabled && !destroyed && owner.live && owner.activeInHierarchy; }
+            get { return enabled && !destroyed && owner.running; }
         }
     }
 
