@@ -37,6 +37,11 @@ public static class Commands
         {
             show(argument);
         }
+        else if (command == "scroll" && numbers.Length == 2
+            && float.TryParse(numbers[1], NumberStyles.Float, CultureInfo.InvariantCulture, out b))
+        {
+            scroll(numbers[0], b);
+        }
         else if (command == "hold" && numbers.Length == 1 && first)
         {
             press((int)a);
@@ -93,6 +98,23 @@ public static class Commands
         frames(1);
     }
 
+    static void scroll(string name, float value)
+    {
+        GameObject go = active(name);
+        if (go == null)
+        {
+            return;
+        }
+        Scrollbar scrollbar = go.GetComponent<Scrollbar>();
+        if (scrollbar == null)
+        {
+            Console.WriteLine(name + " is not a scrollbar");
+            return;
+        }
+        scrollbar.value = value;
+        frames(1);
+    }
+
     static void tap(string name)
     {
         GameObject go = active(name);
@@ -143,6 +165,8 @@ public static class Commands
         Text text = go.GetComponent<Text>();
         Image image = go.GetComponent<Image>();
         Slider slider = go.GetComponent<Slider>();
+        Scrollbar scrollbar = go.GetComponent<Scrollbar>();
+        AudioSource audio = go.GetComponent<AudioSource>();
         if (text != null)
         {
             line += ", text \"" + text.text + "\"";
@@ -154,6 +178,14 @@ public static class Commands
         if (slider != null)
         {
             line += ", value " + slider.value.ToString("F2", CultureInfo.InvariantCulture);
+        }
+        if (scrollbar != null)
+        {
+            line += ", value " + scrollbar.value.ToString("F2", CultureInfo.InvariantCulture);
+        }
+        if (audio != null)
+        {
+            line += ", volume " + audio.volume.ToString("F2", CultureInfo.InvariantCulture);
         }
         Console.WriteLine(line);
     }

@@ -18,8 +18,7 @@ public class JobTests
         Assert.Contains("sound: Button", said);
         Assert.Contains("android: YuanSheng", said);
         Assert.Contains("android: ChaPing", said);
-        Game.find("musicVolume").GetComponent<Scrollbar>().value = 0.7f;
-        Game.run("click Close");
+        Game.run("scroll musicVolume 0.7", "click Close");
         Assert.False(Game.active("setting"));
         Assert.Equal(0.7f, SoundManager.Instance.VolumBg);
     }
