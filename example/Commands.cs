@@ -81,17 +81,29 @@ public static class Commands
         return go;
     }
 
-    static void click(string name)
+    /// <summary>
+    /// The control T of the active object NAME, else null with a line saying why.
+    /// </summary>
+    static T control<T>(string name, string kind) where T : Component
     {
         GameObject go = active(name);
         if (go == null)
         {
-            return;
+            return null;
         }
-        Button button = go.GetComponent<Button>();
+        T found = go.GetComponent<T>();
+        if (found == null)
+        {
+            Console.WriteLine(name + " is not a " + kind);
+        }
+        return found;
+    }
+
+    static void click(string name)
+    {
+        Button button = control<Button>(name, "button");
         if (button == null)
         {
-            Console.WriteLine(name + " is not a button");
             return;
         }
         button.onClick.Invoke();
@@ -100,15 +112,9 @@ public static class Commands
 
     static void scroll(string name, float value)
     {
-        GameObject go = active(name);
-        if (go == null)
-        {
-            return;
-        }
-        Scrollbar scrollbar = go.GetComponent<Scrollbar>();
+        Scrollbar scrollbar = control<Scrollbar>(name, "scrollbar");
         if (scrollbar == null)
         {
-            Console.WriteLine(name + " is not a scrollbar");
             return;
         }
         scrollbar.value = value;
