@@ -14,6 +14,12 @@ public class MouseLook : MonoBehaviour {
 	
 	void Start () {
 		angles = transform.eulerAngles;
+		// Euler angles come as 0 to 360: an upward pitch reads near 360 and is taken as negative
+		// for the clamp below.
+		if(angles.x > 180)
+		{
+			angles.x -= 360;
+		}
 	}
 	
 	

@@ -138,7 +138,9 @@ public class block : MonoBehaviour
         if (Input.GetMouseButtonDown(0))//鼠标左键按下
         {
             //如果游戏已经结束或者者其他不在的界面直接返回
-            if (SingletonMono<GameManager>.Instance.isGameOver == true || SingletonMono<GameManager>.Instance.isCanSetRay == false)
+            // A piece already placed or still flying (its number below Index) takes no more taps.
+            if (SingletonMono<GameManager>.Instance.isGameOver == true || SingletonMono<GameManager>.Instance.isCanSetRay == false
+                || number < SingletonMono<GameManager>.Instance.Index)
             {
                 return;
             }
@@ -374,17 +376,18 @@ public class block : MonoBehaviour
     /// </summary>
     private IEnumerator setRotate()
     {
-        // These are raw quaternion components, not Euler angles. The offsets below, such as +10 or
-        // -90, are added to them and passed as Euler degrees.
+        // The rotation is kept as quaternion components for the snap back; the wobble turns about
+        // the piece's own local Euler angles.
         x = transform.rotation.x;
         y = transform.rotation.y;
         z = transform.rotation.z;
         w = transform.rotation.w;
-        Tweener tween = transform.DOLocalRotate(new Vector3(x + 10, y, z), 1, RotateMode.Fast);
+        Vector3 euler = transform.localEulerAngles;
+        Tweener tween = transform.DOLocalRotate(new Vector3(euler.x + 10, euler.y, euler.z), 1, RotateMode.Fast);
         yield return new WaitForSeconds(1f);
-        tween = transform.DOLocalRotate(new Vector3(x - 90, y, z), 1, RotateMode.Fast);
+        tween = transform.DOLocalRotate(new Vector3(euler.x - 90, euler.y, euler.z), 1, RotateMode.Fast);
         yield return new WaitForSeconds(1f);
-        tween = transform.DOLocalRotate(new Vector3(x, y, z - 20), 1, RotateMode.Fast);
+        tween = transform.DOLocalRotate(new Vector3(euler.x, euler.y, euler.z - 20), 1, RotateMode.Fast);
         yield return new WaitForSeconds(1f);
         transform.rotation = new Quaternion(x, y, z, w);
         SingletonMono<GameManager>.Instance.isCanloseRotate = true;

@@ -47,7 +47,8 @@ public class gameWin : MonoBehaviour
         PlayerPrefs.SetInt("" + (SingletonMono<GameManager>.Instance.curLevel + 2), 1);
         if (PlayerPrefs.GetInt("" + (SingletonMono<GameManager>.Instance.curLevel + 2)) == 1)
         {
-            SingletonMono<GameManager>.Instance.curLevel++;
+            // Thirteen levels, 0 to 12: after the last comes the first again.
+            SingletonMono<GameManager>.Instance.curLevel = (SingletonMono<GameManager>.Instance.curLevel + 1) % 13;
             // Index is not reset here, so it has to be set back to 0 somewhere else before the
             // next level's pieces can match.
             SingletonMono<GameManager>.Instance.isGameOver = false;

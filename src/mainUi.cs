@@ -83,7 +83,11 @@ public class mainUi : SingletonMono<mainUi>
             JiShi += Time.deltaTime;
             if (JiShi >= 1)
             {
-                AllTime--;
+                // The count stops at zero until ConTinue or ConTinueTime refills it.
+                if (AllTime > 0)
+                {
+                    AllTime--;
+                }
                 TimeText.text = "00:" + AllTime;
                 JiShi = 0;
             }

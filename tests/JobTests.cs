@@ -111,6 +111,9 @@ public class JobTests
         Assert.Equal("xiaoji_2", Game.find("tipBg").GetComponent<Image>().sprite.name);
         Assert.Contains("sound: down", Game.run("wait 2"));
         Assert.Equal(Game.find("xiaoji_1Target").transform.position, Game.find("xiaoji_1").transform.position);
+        // A placed piece takes no more taps.
+        Assert.DoesNotContain("sound: downLose", Game.run("tap xiaoji_1"));
+        Assert.Equal(8, PlayerPrefs.GetInt("Count"));
         Game.run("wait 2.5");
         MeshRenderer current = Game.find("xiaoji_2").GetComponent<MeshRenderer>();
         Assert.True(current.enabled);
@@ -200,5 +203,11 @@ public class JobTests
         Game.run("wait 1", "drag 0 300 60");
         Assert.Equal(80f, Game.find("Main Camera").transform.eulerAngles.x, 1);
         Assert.NotEqual(Vector3.zero, Game.find("otherMap").transform.eulerAngles);
+        // A camera that starts looking slightly up keeps its pitch.
+        GameObject look = new GameObject("look");
+        look.transform.rotation = Quaternion.Euler(new Vector3(-5, 0, 0));
+        look.AddComponent<MouseLook>().rightController = Game.find("joystick").GetComponent<TouchManager>();
+        Game.run("wait 0.1");
+        Assert.Equal(355f, look.transform.eulerAngles.x, 1);
     }
 }

@@ -76,6 +76,13 @@ public class RuleTests
         // Outside Menu a second singleton takes the place of the first.
         Assert.NotSame(before, mainUi.Instance);
         Assert.NotNull(mainUi.Instance);
+        // After the last level comes the first again, and its box.
+        Game.win(12);
+        Game.run("click nextLevel", "wait 0.1");
+        Assert.Equal(0, GameManager.Instance.curLevel);
+        Assert.True(Game.active("planeFeiji"));
+        Game.run("click return", "click start", "wait 2.5");
+        Assert.NotNull(Game.find("boxairPlane(Clone)"));
     }
 
     [Fact]
