@@ -198,7 +198,6 @@ public static class Scenes
             root(show, overs[level]).transform.position = new Vector3(0, -3, 12);
             root(show, targets[level]).transform.position = new Vector3(0, 0, 12);
         }
-        int current = GameManager.Instance.curLevel;
-        look.obj = field(show, current >= 0 && current < boards.Length ? boards[current] : "otherMap");
+        look.obj = field(show, boards[GameManager.Instance.curLevel]);
     }
 }
