@@ -7,13 +7,13 @@ public class InstantiateBag : MonoBehaviour
 {
     GameObject preBag;
 
-    GameObject XXX;
+    GameObject title;
     void Start()
     {
         preBag = Resources.Load<GameObject>("daiziPrefab");
         // Hides "xxxx" at start. gameWin's homeEvent shows it again when returning to the menu.
-        XXX = GameObject.Find("xxxx").gameObject;
-        XXX.SetActive(false);
+        title = GameObject.Find("xxxx").gameObject;
+        title.SetActive(false);
     }
 
     #region  生成带子预制件的函数

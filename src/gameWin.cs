@@ -7,8 +7,8 @@ public class gameWin : MonoBehaviour
     Button close;
     Button nextLevel;
 
-    GameObject zxxxx;
-    GameObject zzz;
+    GameObject title;
+    GameObject btnSetting;
     Button home;
     void Start()
     {
@@ -29,8 +29,8 @@ public class gameWin : MonoBehaviour
         });
         // Takes the menu's "xxxx" and "btnSetting" objects from "MenuCanvas" at start. That canvas
         // must exist in this scene when the win screen's Start runs.
-        zxxxx = GameObject.Find("MenuCanvas").transform.Find("xxxx").gameObject;
-        zzz = GameObject.Find("MenuCanvas").transform.Find("btnSetting").gameObject;
+        title = GameObject.Find("MenuCanvas").transform.Find("xxxx").gameObject;
+        btnSetting = GameObject.Find("MenuCanvas").transform.Find("btnSetting").gameObject;
     }
 
     public void closeEvent()
@@ -67,8 +67,8 @@ public class gameWin : MonoBehaviour
         AndroidTool.single.Ad2Func();
         SingletonMono<SoundManager>.Instance.playEffect("Button");
         SceneLoader.Instance.loadScene("Menu", null);
-        zxxxx.SetActive(true);
-        zzz.SetActive(true);
+        title.SetActive(true);
+        btnSetting.SetActive(true);
         // This runs after loadScene is called, and it unlocks the same key as nextLevelEvent.
         PlayerPrefs.SetInt("" + (SingletonMono<GameManager>.Instance.curLevel + 2), 1);
     }

@@ -16,11 +16,11 @@ public class mainUi : SingletonMono<mainUi>
         m_return = transform.Find("return").GetComponent<Button>();
         m_return.onClick.AddListener(returnEvent);
         // GameObject.Find only finds active objects, so MenuCanvas must be active when Start runs.
-        zxxxx = GameObject.Find("MenuCanvas").transform.Find("xxxx").gameObject;
+        title = GameObject.Find("MenuCanvas").transform.Find("xxxx").gameObject;
     }
 
     private Transform joystick;
-    private GameObject zxxxx;
+    private GameObject title;
 
     public void Pause() {
         Continue.SetActive(true);
@@ -133,7 +133,7 @@ public class mainUi : SingletonMono<mainUi>
 
     public void returnEvent()
     {
-        zxxxx.SetActive(true);
+        title.SetActive(true);
         SingletonMono<SoundManager>.Instance.playEffect("Button");
         SingletonMono<menuStart>.Instance.btnSetting.gameObject.SetActive(true);
         hideoverTip();
