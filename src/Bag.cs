@@ -51,7 +51,7 @@ public class Bag : MonoBehaviour
         // Once reached, this runs every frame; hiding the parent last stops this object's Update.
         if (speedCount >= 1)
         {
-            SingletonMono<SoundManager>.Instance.playEffect("drops");
+            SingletonMono<SoundManager>.Instance.playEffect(SoundPath.drops);
             SingletonMono<GameManager>.Instance.isCanShowMainCamera = true;
             if (kouzi.gameObject.activeInHierarchy)
             {

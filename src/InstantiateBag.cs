@@ -26,7 +26,7 @@ public class InstantiateBag : MonoBehaviour
         // The new instance is moved 0.15 units along -z from its prefab position.
         bag.transform.position = new Vector3(x1, y1, z1 - 0.15f);
 
-        SingletonMono<SoundManager>.Instance.playEffect("drops");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.drops);
         StartCoroutine(loadScene());
 
         Destroy(bag, 3);

@@ -165,7 +165,7 @@ public class block : MonoBehaviour
                     {
                         StartCoroutine(setRotate());
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         // The remaining mistakes live in PlayerPrefs under "Count", starting from
                         // 8 if unset, so they carry over between sessions until something resets
                         // the key. Nothing here stops the value from going below zero.
@@ -183,7 +183,7 @@ public class block : MonoBehaviour
                     {
                         StartCoroutine(setRotate());
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                         Debug.LogError("剩余错误次数" + PlayerPrefs.GetInt("Count"));
                     }
@@ -198,7 +198,7 @@ public class block : MonoBehaviour
                     {
                         StartCoroutine(setRotate());
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                     }
                 }
@@ -212,7 +212,7 @@ public class block : MonoBehaviour
                     {
                         StartCoroutine(setRotate());
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                     }
                 }
@@ -226,7 +226,7 @@ public class block : MonoBehaviour
                     {
                         StartCoroutine(setRotate());
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                     }
                 }
@@ -238,7 +238,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                         StartCoroutine(setRotate());
@@ -252,7 +252,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                         StartCoroutine(setRotate());
@@ -266,7 +266,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
                         StartCoroutine(setRotate());
@@ -280,7 +280,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         StartCoroutine(setRotate());
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
@@ -294,7 +294,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         StartCoroutine(setRotate());
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
@@ -308,7 +308,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         StartCoroutine(setRotate());
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
@@ -322,7 +322,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         StartCoroutine(setRotate());
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
@@ -336,7 +336,7 @@ public class block : MonoBehaviour
                     }
                     else if (hit.collider.name == name && SingletonMono<GameManager>.Instance.isCanloseRotate)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("downLose");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.downLose);
                         SingletonMono<GameManager>.Instance.isCanloseRotate = false;
                         StartCoroutine(setRotate());
                         PlayerPrefs.SetInt("Count", PlayerPrefs.GetInt("Count", 8) - 1);
@@ -354,7 +354,7 @@ public class block : MonoBehaviour
         // The target's position and scale are saved into fields, because speedMove and the level-3
         // scale copy read them later.
         test = m_Target.transform.position;
-        SingletonMono<SoundManager>.Instance.playEffect("down0");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.down0);
         scale = m_Target.transform.localScale;
         // The piece snaps to the target's rotation right away, so it arrives already facing the
         // right way.
@@ -425,7 +425,7 @@ public class block : MonoBehaviour
             // lifetime.
             isCan = true;
             target.y = target.y - 1;
-            SingletonMono<SoundManager>.Instance.playEffect("down");
+            SingletonMono<SoundManager>.Instance.playEffect(SoundPath.down1);
         }
         while (self.position != target && isCan)
         {

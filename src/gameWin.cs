@@ -35,7 +35,7 @@ public class gameWin : MonoBehaviour
 
     public void closeEvent()
     {
-        SingletonMono<SoundManager>.Instance.playEffect("Button");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
         gameObject.SetActive(false);
     }
 
@@ -56,7 +56,7 @@ public class gameWin : MonoBehaviour
         }
         else
         {
-            SingletonMono<SoundManager>.Instance.playEffect("Button");
+            SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
             SingletonMono<GameManager>.Instance.isCanUpdate = true;
         }
         AndroidTool.single.Ad2Func();
@@ -65,7 +65,7 @@ public class gameWin : MonoBehaviour
     public void homeEvent()
     {
         AndroidTool.single.Ad2Func();
-        SingletonMono<SoundManager>.Instance.playEffect("Button");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
         SceneLoader.Instance.loadScene("Menu", null);
         title.SetActive(true);
         btnSetting.SetActive(true);

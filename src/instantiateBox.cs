@@ -98,7 +98,7 @@ public class instantiateBox : MonoBehaviour
                     speedCount += 0.02f;
                     if (speedCount >= 1)
                     {
-                        SingletonMono<SoundManager>.Instance.playEffect("jianxiangzi");
+                        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.snip);
                         speedCount = 0;
                     }
 
@@ -157,7 +157,7 @@ public class instantiateBox : MonoBehaviour
         }
         if (box.transform.position == twoTarget)
         {
-            SingletonMono<SoundManager>.Instance.playEffect("selectBox");
+            SingletonMono<SoundManager>.Instance.playEffect(SoundPath.selectBox);
             SingletonMono<menuStart>.Instance.m_tipsImage.gameObject.SetActive(true);
             cameraTransform2 = GameObject.Find("TwoCamera");
             canMoveTwoCamera = true;

@@ -134,7 +134,7 @@ public class mainUi : SingletonMono<mainUi>
     public void returnEvent()
     {
         title.SetActive(true);
-        SingletonMono<SoundManager>.Instance.playEffect("Button");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
         SingletonMono<menuStart>.Instance.btnSetting.gameObject.SetActive(true);
         hideoverTip();
         SceneLoader.Instance.loadScene("Menu", null);

@@ -46,7 +46,7 @@ public class menuStart : SingletonMono<menuStart>
         closeSettingPanel.onClick.AddListener(()=>{ hideSettingPanel(); });
         // The start button brings the box of curLevel.
         m_Start.onClick.AddListener(()=>{
-            SingletonMono<SoundManager>.Instance.playEffect("Button");
+            SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
             SingletonMono<GameManager>.Instance.showboxCamera();
             SingletonMono<GameManager>.Instance.isGameOver = false;
             SingletonMono<GameManager>.Instance.iscanInstantiate = true;
@@ -68,13 +68,13 @@ public class menuStart : SingletonMono<menuStart>
     {
         AndroidTool.single.Ad2Func();
         settingPanel.gameObject.SetActive(true);
-        SingletonMono<SoundManager>.Instance.playEffect("Button");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
     }
 
     public void hideSettingPanel()
     {
         settingPanel.gameObject.SetActive(false);
-        SingletonMono<SoundManager>.Instance.playEffect("Button");
+        SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
     }
 
     public void MoreGame()
