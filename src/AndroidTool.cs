@@ -10,12 +10,9 @@ public class AndroidTool : MonoBehaviour
 
     private static string objName = "AndroidObj"; //对象名
     private static string gameVideo1 = "GameVideo1";//游戏视频播放1
-    private static string gameVideo2 = "YuanSheng";//游戏视频播放2
-    private static string gameVideo4 = "KaiPing";//游戏视频播放4
-    /// <summary>
-    /// Java method name that ExitGame calls on the current activity.
-    /// </summary>
-    private static string gameVideo5 = "ExitGame";//游戏视频播放5
+    private static string yuanSheng = "YuanSheng";//原生广告
+    private static string kaiPing = "KaiPing";//开屏广告
+    private static string exitGame = "ExitGame";//退出游戏
 
     private static AndroidTool _single;
     private AndroidJavaClass jc;
@@ -94,25 +91,25 @@ public class AndroidTool : MonoBehaviour
     /// <summary>
     /// 原声
     /// </summary>
-    public void Ad2Func()
+    public void YuanSheng()
     {
-        jo.Call(gameVideo2);
+        jo.Call(yuanSheng);
     }
 
 
     /// <summary>
     /// 开屏
     /// </summary>
-    public void Ad4Func()
+    public void KaiPing()
     {
-        jo.Call(gameVideo4);
+        jo.Call(kaiPing);
     }
 
 
     public void ExitGame()
     {
-        Debug.Log(string.Format("退出游戏"));
-        jo.Call(gameVideo5);
+        Debug.Log("退出游戏");
+        jo.Call(exitGame);
     }
 
     //客服

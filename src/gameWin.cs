@@ -59,12 +59,12 @@ public class gameWin : MonoBehaviour
             SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
             SingletonMono<GameManager>.Instance.isCanUpdate = true;
         }
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.YuanSheng();
     }
 
     public void homeEvent()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.YuanSheng();
         SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
         SceneLoader.Instance.loadScene("Menu", null);
         title.SetActive(true);

@@ -51,7 +51,7 @@ public class menuStart : SingletonMono<menuStart>
             SingletonMono<GameManager>.Instance.isGameOver = false;
             SingletonMono<GameManager>.Instance.iscanInstantiate = true;
         });
-        AndroidTool.single.Ad4Func();
+        AndroidTool.single.KaiPing();
     }
     public void Update()
     {
@@ -66,7 +66,7 @@ public class menuStart : SingletonMono<menuStart>
 
     public void settingEvent()
     {
-        AndroidTool.single.Ad2Func();
+        AndroidTool.single.YuanSheng();
         settingPanel.gameObject.SetActive(true);
         SingletonMono<SoundManager>.Instance.playEffect(SoundPath.Button);
     }

@@ -321,7 +321,7 @@ public class setShow : MonoBehaviour
             yield return new WaitForSeconds(2f);
             SingletonMono<mainUi>.Instance.showoverTip();
 
-            AndroidTool.single.Ad2Func();
+            AndroidTool.single.YuanSheng();
             SingletonMono<mainUi>.Instance.gameWin.gameObject.SetActive(true);
             
             // Calls a Java method on the current Android activity. The using blocks release the
