@@ -23,7 +23,7 @@ public class Bag : MonoBehaviour
 
     bool CheckGuiRaycastObjects()
     {
-        UnityEngine.EventSystems.PointerEventData eventData = new UnityEngine.EventSystems.PointerEventData(EventSystem.current);
+        PointerEventData eventData = new PointerEventData(EventSystem.current);
         eventData.pressPosition = Input.mousePosition;
         eventData.position = Input.mousePosition;
 

@@ -20,11 +20,8 @@ public class InstantiateBag : MonoBehaviour
     public void animatorEvent()
     {
         GameObject bag = Instantiate(preBag);
-        float x1 = bag.transform.position.x;
-        float y1 = bag.transform.position.y;
-        float z1 = bag.transform.position.z;
         // The new instance is moved 0.15 units along -z from its prefab position.
-        bag.transform.position = new Vector3(x1, y1, z1 - 0.15f);
+        bag.transform.position -= new Vector3(0, 0, 0.15f);
 
         SingletonMono<SoundManager>.Instance.playEffect(SoundPath.drops);
         StartCoroutine(loadScene());

@@ -28,7 +28,7 @@ public class instantiateBox : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        target = new Vector3(0, 0, 0);
+        target = Vector3.zero;
         Knife = transform.Find("knife");
         animator = Knife.GetComponent<Animator>();
         // Resources.Load needs a prefab with this exact name in a Resources folder and returns
@@ -105,16 +105,13 @@ public class instantiateBox : MonoBehaviour
                     // Moves the knife along its local -Z at 0.2 units per second; the cut counts
                     // as done once its world z drops below -2.4.
                     Knife.transform.Translate(new Vector3(0, 0, -0.2f) * Time.deltaTime);
-                    float zz = Knife.transform.position.z;
-                    if (zz < -2.4f)
+                    if (Knife.transform.position.z < -2.4f)
                     {
                         Knife.transform.position = new Vector3(X, Y, Z);
                         Knife.gameObject.SetActive(false);
 
                         // Enabling the box Animator plays its opening once the cut is finished.
-                        Animator boxAnimator = box.GetComponent<Animator>();
-                        boxAnimator.enabled = true;
-                        AnimatorStateInfo aa = animator.GetCurrentAnimatorStateInfo(0);
+                        box.GetComponent<Animator>().enabled = true;
 
                         canStart = true;
                         SingletonMono<menuStart>.Instance.m_tipsImage.gameObject.SetActive(false);

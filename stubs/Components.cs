@@ -128,10 +128,6 @@ namespace UnityEngine
     {
     }
 
-    public struct AnimatorStateInfo
-    {
-    }
-
     /// <summary>
     /// One clip whose length and events the host sets; while enabled with speed above 0 its
     /// normalized time runs on, and each event crossed calls its method on the object's
@@ -157,11 +153,6 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime)
         {
             this.normalizedTime = normalizedTime;
-        }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo();
         }
 
         internal void advance()
