@@ -22,14 +22,11 @@ public class GameManager : SingletonMono<GameManager>
     /// </summary>
     public bool canRotate;
 
-    /// <summary>
-    /// When curLevel is not set in the Inspector it defaults to 5. gameWin advances it by one per
-    /// level, and block uses it to pick the tag array.
-    /// </summary>
     public GameObject chengbao27;
 
     /// <summary>
-    /// 关卡顺序
+    /// 关卡顺序: 5 when not set in the Inspector. gameWin advances it by one per level, and block
+    /// uses it to pick the tag array.
     /// </summary>
     public int curLevel = 5;
     #endregion

@@ -22,14 +22,14 @@ public class block : MonoBehaviour
     /// </summary>
     public GameObject m_Target;
     private int index;
-    Vector3 test;
+    Vector3 targetPosition;
     Vector3 scale;
     private float x;
     private float y;
     private float z;
     private float w;
     int count = 8;
-    bool isCan;
+    bool isAboveTarget;
     int currentLevel;
 
     /// <summary>
@@ -353,7 +353,7 @@ public class block : MonoBehaviour
     {
         // The target's position and scale are saved into fields, because speedMove and the level-3
         // scale copy read them later.
-        test = m_Target.transform.position;
+        targetPosition = m_Target.transform.position;
         SingletonMono<SoundManager>.Instance.playEffect(SoundPath.down0);
         scale = m_Target.transform.localScale;
         // The piece snaps to the target's rotation right away, so it arrives already facing the
@@ -366,7 +366,7 @@ public class block : MonoBehaviour
         // tipsScrite moves GameManager.Index forward at once, so the next piece can be tapped
         // while this one is still flying.
         StartCoroutine(tipsScrite());
-        StartCoroutine(speedMove(transform, test, 4f));
+        StartCoroutine(speedMove(transform, targetPosition, 4f));
     }
 
     /// <summary>
@@ -414,20 +414,20 @@ public class block : MonoBehaviour
         }
         // The loop ends only when the position exactly equals the target. This works because
         // MoveTowards returns the target exactly once the remaining distance fits within one step.
-        while (self.position != target && isCan == false)
+        while (self.position != target && isAboveTarget == false)
         {
             self.position = Vector3.MoveTowards(self.position, target, speed * Time.deltaTime);
             yield return null;
         }
         if (self.position == target)
         {
-            // isCan stays true once set, so a piece runs the first phase only once in its
+            // isAboveTarget stays true once set, so a piece runs the first phase only once in its
             // lifetime.
-            isCan = true;
+            isAboveTarget = true;
             target.y = target.y - 1;
             SingletonMono<SoundManager>.Instance.playEffect(SoundPath.down1);
         }
-        while (self.position != target && isCan)
+        while (self.position != target && isAboveTarget)
         {
             Debug.Log(name);
             self.position = Vector3.MoveTowards(self.position, target, 5 * Time.deltaTime);

@@ -51,10 +51,10 @@ public class instantiateBox : MonoBehaviour
         twoTarget = new Vector3(-4.369f, -0.11f, -1.822f);
         // This is the knife's own Transform, not a snapshot; the start position survives only in
         // the copied X, Y, Z floats below.
-        oldKnifeTransform = Knife.transform;
-        X = oldKnifeTransform.position.x;
-        Y = oldKnifeTransform.position.y;
-        Z = oldKnifeTransform.position.z;
+        knifeTransform = Knife.transform;
+        X = knifeTransform.position.x;
+        Y = knifeTransform.position.y;
+        Z = knifeTransform.position.z;
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ public class instantiateBox : MonoBehaviour
         {
             SingletonMono<SoundManager>.Instance.playEffect(SoundPath.selectBox);
             SingletonMono<menuStart>.Instance.m_tipsImage.gameObject.SetActive(true);
-            cameraTransform2 = GameObject.Find("TwoCamera");
+            twoCamera = GameObject.Find("TwoCamera");
             canMoveTwoCamera = true;
             SingletonMono<GameManager>.Instance.isCanslide = true;
         }
@@ -169,8 +169,8 @@ public class instantiateBox : MonoBehaviour
 
 
     private bool canMoveTwoCamera = false;
-    private GameObject cameraTransform2;
-    private Transform oldKnifeTransform;
+    private GameObject twoCamera;
+    private Transform knifeTransform;
     public void InstantiateBox()
     {
         // Levels 0 to 12 each pick one prefab; any other value leaves box as it was before this
