@@ -4,9 +4,9 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job, through the start's scenes and commands.
+/// One test for each thing the player does, through the start's scenes and commands.
 /// </summary>
-public class JobTests
+public class PlayTests
 {
     [Fact]
     public void settingsOpenCloseAndSetTheMusicVolume()
